@@ -1,0 +1,7 @@
+namespace TalreVik.Model
+{
+	internal class ApplicationConst
+	{
+		public static bool HmiStart;
+	}
+}
