@@ -60,6 +60,7 @@ namespace ElveLor
 			Control.CheckForIllegalCrossThreadCalls = false;
 			this.rtb_LogInfo.ReadOnly = true;
 			this.ManageVerInfo = new ManageVerInfo();
+			UpdateLogInfo.WriteLog = text => this.rtb_LogInfo.Text += text + "\r\n";
 		}
 
 		private void button1_Click(object sender, EventArgs e)
@@ -209,7 +210,7 @@ namespace ElveLor
 
 		private void MainForm_Load(object sender, EventArgs e)
 		{
-			bool flag = File.Exists(MainForm.Config.ElveLor_LocalPath+ "Config\\BaseConfig.xml");
+			bool flag = File.Exists(this.configpath);
 			if (flag)
 			{
 				MainForm.Config = (AppConfigInfoModel)MainForm.Deserialize_From_Xml(Application.StartupPath + "\\Config\\BaseConfig.xml", MainForm.Config.GetType());

@@ -15,6 +15,11 @@ namespace ElveLor.Model
         private bool IgnoranceUpdate;
         private string IgnoranceUpdateVer;
         private string CurSwVer;
+        private string elveLor_LocalPath;
+        private string elveLor_SearchXmlUrl;
+        private string elveLor_FilesList_XmlUrl;
+        private string elveLor_FilesList_LocalPath;
+        private string downloadAllpath;
         /// <summary>
         /// 字体名称
         /// </summary>
@@ -51,5 +56,25 @@ namespace ElveLor.Model
         public bool IgnoranceUpdate1 { get => IgnoranceUpdate; set => IgnoranceUpdate = value; }
         public string IgnoranceUpdateVer1 { get => IgnoranceUpdateVer; set => IgnoranceUpdateVer = value; }
         public string CurSwVer1 { get => CurSwVer; set => CurSwVer = value; }
+        /// <summary>
+        /// 本地程序路径
+        /// </summary>
+        public string ElveLor_LocalPath { get => elveLor_LocalPath; set => elveLor_LocalPath = value; }
+        /// <summary>
+        /// 更新服务器地址，文件列表中的 Url 相对于它
+        /// </summary>
+        public string ElveLor_SearchXmlUrl { get => elveLor_SearchXmlUrl; set => elveLor_SearchXmlUrl = value; }
+        /// <summary>
+        /// 服务器文件列表地址
+        /// </summary>
+        public string ElveLor_FilesList_XmlUrl { get => elveLor_FilesList_XmlUrl; set => elveLor_FilesList_XmlUrl = value; }
+        /// <summary>
+        /// 下载的文件列表的本地路径
+        /// </summary>
+        public string ElveLor_FilesList_LocalPath { get => elveLor_FilesList_LocalPath; set => elveLor_FilesList_LocalPath = value; }
+        /// <summary>
+        /// 完整安装包地址，为空时不下载
+        /// </summary>
+        public string DownloadAllpath { get => downloadAllpath; set => downloadAllpath = value; }
     }
 }

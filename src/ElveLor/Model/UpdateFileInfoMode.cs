@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 
 namespace ElveLor.Model
 {
@@ -30,6 +31,11 @@ namespace ElveLor.Model
         public string Url { get => url; set => url = value; }
         private string local;
         public string Local { get => local; set => local = value; }
+        /// <summary>
+        /// 文件在列表中的路径（即 Local）
+        /// </summary>
+        [XmlIgnore]
+        public string Path { get => local; set => local = value; }
         private string name;
         public string Name { get => name; set => name = value; }
         private int fileType;
