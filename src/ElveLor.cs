@@ -60,7 +60,7 @@ namespace ElveLor
 			Control.CheckForIllegalCrossThreadCalls = false;
 			this.rtb_LogInfo.ReadOnly = true;
 			this.ManageVerInfo = new ManageVerInfo();
-			UpdateLogInfo.WriteLog = text => this.rtb_LogInfo.Text += text + "\r\n";
+			UpdateLogInfo.WriteLog = text => this.Invoke(new Action(() => this.rtb_LogInfo.Text += text + "\r\n"));
 		}
 
 		private void button1_Click(object sender, EventArgs e)
@@ -163,7 +163,7 @@ namespace ElveLor
 
 		private void bg_UpdateSoftware_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			bool flag = this.rtb_LogInfo.Text.Contains("下载成功") || this.rtb_LogInfo.Text.Contains("文件下载失败");
+			bool flag = this.rtb_LogInfo.Text.Contains("下载成功") && !this.rtb_LogInfo.Text.Contains("文件下载失败");
 			if (flag)
 			{
 				bool flag2 = this.logInfo.Files.Path.Contains("ElveLor.exe");
@@ -352,13 +352,13 @@ namespace ElveLor
 			}
 			updateLogInfo.Url_1 = downloadAllpath;
 			updateLogInfo.Files.Path = "99999999999999.file";
-			updateLogInfo.Local_URL = this.ManageVerInfo.FilesUpdateInfoList[0].Local_URL.Substring(0, updateLogInfo.Local_URL.LastIndexOf("\\") + 1) + "99999999999999.file";
+			updateLogInfo.Local_URL = this.ManageVerInfo.FilesUpdateInfoList[0].Local_URL.Substring(0, this.ManageVerInfo.FilesUpdateInfoList[0].Local_URL.LastIndexOf("\\") + 1) + "99999999999999.file";
 			this.FilesUpdate(updateLogInfo, this.updateBar);
 		}
 
 		private void bg_UpdateSoftware_ALL_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			bool flag = this.rtb_LogInfo.Text.Contains("下载成功");
+			bool flag = this.rtb_LogInfo.Text.Contains("下载成功") && !this.rtb_LogInfo.Text.Contains("文件下载失败");
 			if (flag)
 			{
 				MessageBox.Show("更新完成！");

@@ -15,20 +15,23 @@ namespace ElveLor
 			{
 				logInfo.DownloadHelper(logInfo.Url_1, logInfo.Local_URL);
 			}
-			bool flag2 = logInfo.Files == null;
-			if (flag2)
+			// 下载在工作线程中进行，界面只在界面线程中更改
+			this.Invoke(new Action(() =>
 			{
-				this.rtb_LogInfo.Text = "";
-				updateBar.Count = this.ManageVerInfo.FilesUpdateInfoList.Count;
-				updateBar.Index = 0;
-				this.bar_update.Visible = true;
-				// Mono 不显示在工作线程中设为可见的 Label
-				this.Invoke(new Action(() => this.lab_Bar.Visible = true));
-			}
-			updateBar.Index = Math.Min(updateBar.Index + 1, updateBar.Count);
-			this.bar_update.Maximum = updateBar.Count;
-			this.bar_update.Value = updateBar.Index;
-			this.lab_Bar.Text = updateBar.Index.ToString() + "/" + updateBar.Count.ToString();
+				bool flag2 = logInfo.Files == null;
+				if (flag2)
+				{
+					this.rtb_LogInfo.Text = "";
+					updateBar.Count = this.ManageVerInfo.FilesUpdateInfoList.Count;
+					updateBar.Index = 0;
+					this.bar_update.Visible = true;
+					this.lab_Bar.Visible = true;
+				}
+				updateBar.Index = Math.Min(updateBar.Index + 1, updateBar.Count);
+				this.bar_update.Maximum = updateBar.Count;
+				this.bar_update.Value = updateBar.Index;
+				this.lab_Bar.Text = updateBar.Index.ToString() + "/" + updateBar.Count.ToString();
+			}));
 		}
 	}
 }

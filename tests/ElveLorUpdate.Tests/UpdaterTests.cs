@@ -1,11 +1,13 @@
 using ElveLor;
 using ElveLor.Model;
+using ElveLor.Utils;
 using System;
 using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,6 +36,10 @@ public class UpdaterTests : IDisposable
     {
         this.form.Dispose();
         this.server.Close();
+        if (Directory.Exists("subfolder"))
+        {
+            Directory.Delete("subfolder", true);
+        }
         foreach (string name in new[] { "a.txt", "b.txt", "99999999999999.file", "Config/FilesList.xml" })
         {
             File.Delete(name);
@@ -59,6 +65,11 @@ public class UpdaterTests : IDisposable
     private Control Find(string name) => this.form.Controls[name];
 
     private void Run(string handler, EventArgs e) => typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.form, new object[] { null, e });
+
+    /// <summary>
+    /// Runs a worker's completion handler on another thread, so that a MessageBox it opens fails the test instead of blocking it.
+    /// </summary>
+    private void RunCompletedWithoutMessageBox(string worker) => Assert.True(Task.Run(() => Run(worker + "_RunWorkerCompleted", new RunWorkerCompletedEventArgs(null, null, false))).Wait(10000), worker + " showed a MessageBox");
 
     private void AssertInstalled(string name, string servedName) => Assert.Equal(File.ReadAllBytes(Path.Combine(served, servedName)), File.ReadAllBytes(name));
 
@@ -118,9 +129,12 @@ public class UpdaterTests : IDisposable
     {
         Start();
         MainForm.Config.DownloadAllpath = Url + "b.txt";
+        // the last listed file lies in a subfolder, the first one does not
+        FilesCompForDownInfo last = ((ManageVerInfo)typeof(MainForm).GetField("ManageVerInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this.form)).FilesUpdateInfoList[1];
+        last.Local_URL = last.Local_URL.Replace("b.txt", "subfolder\\b.txt");
         Run("bg_UpdateSoftware_ALL_DoWork", new DoWorkEventArgs(null));
         AssertInstalled("a.txt", "a.txt");
-        AssertInstalled("b.txt", "b.txt");
+        AssertInstalled("subfolder/b.txt", "b.txt");
         AssertInstalled("99999999999999.file", "b.txt");
         Assert.Equal(3, Regex.Matches(Find("rtb_LogInfo").Text, "下载成功").Count);
         ProgressBar bar = (ProgressBar)Find("bar_update");
@@ -140,14 +154,19 @@ public class UpdaterTests : IDisposable
     [Fact]
     public void UndeliveredFileIsLoggedAndUpdateIsOfferedAgain()
     {
-        Start("b.txt");
+        Start();
         File.Delete(Path.Combine(served, "a.txt"));
-        Run("bg_UpdateSoftware_ALL_DoWork", new DoWorkEventArgs(null));
-        Run("bg_UpdateSoftware_ALL_RunWorkerCompleted", new RunWorkerCompletedEventArgs(null, null, false));
-        string log = Find("rtb_LogInfo").Text;
-        Assert.Contains("a.txt 文件下载失败：", log);
-        Assert.Contains("404", log);
-        Assert.Contains("####点击更新按钮继续下载文件。", log);
+        foreach (string worker in new[] { "bg_UpdateSoftware_ALL", "bg_UpdateSoftware" })
+        {
+            Run(worker + "_DoWork", new DoWorkEventArgs(null));
+            RunCompletedWithoutMessageBox(worker);
+            string log = Find("rtb_LogInfo").Text;
+            Assert.Contains("a.txt 文件下载失败：", log);
+            Assert.Contains("404", log);
+            Assert.Contains("b.txt 下载成功", log);
+            Assert.Contains("####点击更新按钮继续下载文件。", log);
+        }
         Assert.True(Find("btn_UpdateALLSoftwarePack").Visible);
+        Assert.True(Find("btn_Update").Visible);
     }
 }
