@@ -66,7 +66,7 @@ namespace ElveLor
 		private void button1_Click(object sender, EventArgs e)
 		{
 			this.ManageVerInfo.DownloadForFilesList();
-			this.ManageVerInfo.CompForCompMtfgxxFileFirst();
+			this.ManageVerInfo.CompForCompFilesListFirst();
 			this.rtb_LogInfo.Text = this.ManageVerInfo.ManageFilesUpdateInfoByType(0).ToString();
 			this.rtb_LogInfo.Text = this.ManageVerInfo.FilesUpdateInfoList.ToString();
 			foreach (FilesCompForDownInfo filesUpdateInfo in this.ManageVerInfo.FilesUpdateInfoList)
@@ -87,7 +87,7 @@ namespace ElveLor
 					return;
 				}
 			}
-			this.ManageVerInfo.CompForCompMtfgxxFileFirst();
+			this.ManageVerInfo.CompForCompFilesListFirst();
 			int num = this.ManageVerInfo.ManageFilesUpdateInfoByType(0);
 			StringBuilder stringBuilder = new StringBuilder();
 			foreach (FilesCompForDownInfo filesUpdateInfo in this.ManageVerInfo.FilesUpdateInfoList)
@@ -236,7 +236,7 @@ namespace ElveLor
 			});
 			this.ManageVerInfo = new ManageVerInfo();
 			this.ManageVerInfo.DownloadForFilesList();
-			this.ManageVerInfo.CompForCompMtfgxxFileFirst();
+			this.ManageVerInfo.CompForCompFilesListFirst();
 			bool flag4 = this.ManageVerInfo.ManageFilesUpdateInfoByType(0) == 0;
 			if (flag4)
 			{

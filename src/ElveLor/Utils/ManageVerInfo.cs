@@ -37,7 +37,7 @@ namespace ElveLor.Utils
         /// <summary>
         /// 比较文件列表与本地文件：文件不存在、大小或 CRC32 不同的需要更新
         /// </summary>
-        public void CompForCompMtfgxxFileFirst()
+        public void CompForCompFilesListFirst()
         {
             this.oldFiles = new List<FilesCompForDownInfo>();
             bool flag = File.Exists(MainForm.Config.ElveLor_FilesList_LocalPath);
