@@ -201,7 +201,7 @@ namespace ElveLor
 
 		private void bg_DownAll_DoWork(object sender, DoWorkEventArgs e)
 		{
-			bool flag = !this.ManageVerInfo.DownloadForDowndAllExe();
+			bool flag = !this.ManageVerInfo.DownloadForDownAllExe();
 			if (flag)
 			{
 				this.rtb_LogInfo.Text = "点击更新按钮开始更新程序！";

@@ -75,7 +75,7 @@ namespace ElveLor.Utils
         /// <summary>
         /// 下载完整安装包到程序目录
         /// </summary>
-        public bool DownloadForDowndAllExe()
+        public bool DownloadForDownAllExe()
         {
             return new UpdateLogInfo().DownloadHelper(MainForm.Config.DownloadAllpath, MainForm.Config.ElveLor_LocalPath + "\\" + Path.GetFileName(MainForm.Config.DownloadAllpath));
         }
