@@ -328,11 +328,10 @@ namespace ElveLor
 					this.bg_UpdateSoftware_ALL.ReportProgress(100);
 				}
 				bool flag3 = this.ManageVerInfo.FilesUpdateInfoList[num].IsUpdate = updateLogInfo.DownloadHelper(updateLogInfo.Url_1, updateLogInfo.Local_URL);
-				bool flag4 = flag3;
-				if (flag4)
+				if (flag3)
 				{
-					bool flag5 = this.ManageVerInfo.FilesUpdateInfoList.Count > num + 1;
-					if (flag5)
+					bool flag4 = this.ManageVerInfo.FilesUpdateInfoList.Count > num + 1;
+					if (flag4)
 					{
 						this.FilesUpdate(updateLogInfo, this.updateBar);
 					}
