@@ -454,7 +454,7 @@ namespace ElveLor
 			this.btn_Update.FlatAppearance.BorderSize = 0;
 			this.btn_Update.FlatStyle = FlatStyle.Flat;
 			this.btn_Update.Font = new System.Drawing.Font("宋体", 30f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-			this.btn_Update.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+			this.btn_Update.ForeColor = System.Drawing.Color.White;
 			this.btn_Update.Location = new System.Drawing.Point(98, 174);
 			this.btn_Update.Name = "btn_Update";
 			this.btn_Update.Size = new System.Drawing.Size(309, 62);
